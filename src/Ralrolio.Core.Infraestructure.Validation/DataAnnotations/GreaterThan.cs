@@ -1,0 +1,46 @@
+namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
+{
+    using System;
+
+    public class GreaterThan : ComparableAttribute
+    {
+        public GreaterThan(string propertyName)
+            : base(propertyName)
+        {
+            this.ErrorMessageResourceName = "GreaterThanErrorMessage";
+        }
+
+        protected override bool Compare(IComparable toCheck, object toCompare)
+        {
+            DateTime? dateTime1 = toCheck as DateTime?;
+            DateTime? dateTime2 = toCompare as DateTime?;
+            if (dateTime1.HasValue)
+            {
+                if (dateTime1.HasValue && dateTime2.HasValue)
+                {
+                    return dateTime1.Value > dateTime2.Value;
+                }
+                else
+                {
+                    return toCheck.CompareTo(toCompare) > 0;
+                }
+            }
+            else if (toCheck.GetType() == typeof(decimal) && toCompare != null)
+            {
+                decimal dec1 = (decimal)toCheck;
+                decimal dec2 = (decimal)toCompare;
+                return dec1 > dec2;
+            }
+
+            else if (toCheck.GetType() == typeof(int) && toCompare != null)
+            {
+                int int1 = (int)toCheck;
+                int int2 = (int)toCompare;
+                return int1 > int2;
+            }
+
+            return true;
+
+        }
+    }
+}

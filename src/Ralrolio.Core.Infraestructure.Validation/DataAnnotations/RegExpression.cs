@@ -1,0 +1,61 @@
+namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
+{
+    using System.ComponentModel.DataAnnotations;
+    using System.Globalization;
+    using Ralrolio.Core.Infraestructure.Utils.ResourceProviders;
+
+    public class RegExpression : RegularExpressionAttribute
+    {
+        public RegExpression(string pattern) : base(pattern)
+        {
+        }
+
+        public RegExpression(string pattern, string messageResource) : base(pattern)
+        {
+            this.MessageResource = messageResource;
+        }
+
+        public string MessageResource
+        {
+            get;
+            set;
+        }
+
+        protected override ValidationResult IsValid(object value, ValidationContext validationContext)
+        {
+            if(!string.IsNullOrEmpty(this.MessageResource))
+            {
+                this.ErrorMessage = string.Format(CultureInfo.CurrentCulture, ResourceProviderFactory.TranslateLabel(this.MessageResource),
+                    new object[] { });
+            }
+            else
+            {
+                validationContext.DisplayName = ResourceProviderFactory.TranslateLabel(validationContext.MemberName);
+            }
+            
+            
+            var result = base.IsValid(value, validationContext);
+            if (result != ValidationResult.Success)
+                this.SetErrorMessage(validationContext.MemberName);
+
+            return result;
+        }
+
+        private void SetErrorMessage(string memberName)
+        {
+            if (!string.IsNullOrEmpty(this.MessageResource))
+            {
+                this.ErrorMessage = string.Format(CultureInfo.CurrentCulture, ResourceProviderFactory.TranslateLabel(this.MessageResource),
+                    new object[] { });
+            }
+            else
+            { 
+                if (string.IsNullOrEmpty(this.ErrorMessage))
+                {
+                    this.ErrorMessage = string.Format(CultureInfo.CurrentCulture, ResourceProviderFactory.TranslateLabel("RegExpression"),
+                        ResourceProviderFactory.TranslateLabel(memberName), this.Pattern);
+                }
+            }
+        }
+    }
+}
