@@ -69,11 +69,8 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             validationContext.DisplayName = ResourceProviderFactory.TranslateLabel(validationContext.MemberName);
 
 
-            var result = base.IsValid(value, validationContext);
-            if (result != ValidationResult.Success)
-                this.SetErrorMessage(validationContext.MemberName);
-
-            return result;
+            this.SetErrorMessage(validationContext.MemberName);
+            return base.IsValid(value, validationContext);
         }
 
         private void SetErrorMessage(string memberName)

@@ -34,11 +34,8 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             }
             
             
-            var result = base.IsValid(value, validationContext);
-            if (result != ValidationResult.Success)
-                this.SetErrorMessage(validationContext.MemberName);
-
-            return result;
+            this.SetErrorMessage(validationContext.MemberName);
+            return base.IsValid(value, validationContext);
         }
 
         private void SetErrorMessage(string memberName)
@@ -52,8 +49,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             { 
                 if (string.IsNullOrEmpty(this.ErrorMessage))
                 {
-                    this.ErrorMessage = string.Format(CultureInfo.CurrentCulture, ResourceProviderFactory.TranslateLabel("RegExpression"),
-                        ResourceProviderFactory.TranslateLabel(memberName), this.Pattern);
+                    this.ErrorMessage = ResourceProviderFactory.TranslateLabel("RegExpression");
                 }
             }
         }
