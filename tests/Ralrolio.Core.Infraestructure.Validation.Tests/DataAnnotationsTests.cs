@@ -73,12 +73,14 @@ namespace Ralrolio.Core.Infraestructure.Validation.Tests
         [Fact]
         public void ChecksNumericValues()
         {
-            var failures = Validate(new Nomina { Dias = -1, Coeficiente = "0", Porcentaje = 101, JornadaMaxima = 40, Jornada = 41 });
+            var failures = Validate(new Nomina { Dias = -1, Coeficiente = "0", Porcentaje = 101, Descuento = -0.5m, Retencion = 100.5m, JornadaMaxima = 40, Jornada = 41 });
 
-            Assert.Equal(new[] { "Coeficiente", "Dias", "Horas", "Importe", "Jornada", "Pagas", "Porcentaje" }, failures.Keys.OrderBy(k => k));
+            Assert.Equal(new[] { "Coeficiente", "Descuento", "Dias", "Horas", "Importe", "Jornada", "Pagas", "Porcentaje", "Retencion" }, failures.Keys.OrderBy(k => k));
             Assert.Equal("El valor debe estar entre 0 y 40.", failures["Jornada"]);
 
-            Assert.Empty(Validate(new Nomina { Importe = 1, Pagas = 1, Horas = 1, Coeficiente = "2", Porcentaje = 100, JornadaMaxima = 40, Jornada = 40 }));
+            Assert.Empty(Validate(new Nomina { Importe = 1, Pagas = 1, Horas = 1, Coeficiente = "2", Porcentaje = 100, Descuento = 0.5m, Retencion = 99.5m, JornadaMaxima = 40, Jornada = 40 }));
+            Assert.Empty(Validate(new Nomina { Importe = 1, Pagas = 1, Horas = 1 }));
+            Assert.Equal(new[] { "Coeficiente" }, Validate(new Nomina { Importe = 1, Pagas = 1, Horas = 1, Coeficiente = "uno" }).Keys);
         }
 
         [Fact]
@@ -112,6 +114,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.Tests
                 Telefonos = new List<string> { "915550000" },
                 Emails = new List<string> { "a@b.es" }
             }));
+            Assert.Equal(new[] { "Iban" }, Validate(new Contacto { Iban = "ES9121000418450200051332XX", IbanExtranjero = "GB29NWBK60161331926819" }).Keys);
         }
     }
 }

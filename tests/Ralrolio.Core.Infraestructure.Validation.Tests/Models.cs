@@ -52,6 +52,8 @@ namespace Ralrolio.Core.Infraestructure.Validation.Tests
     public class Direccion
     {
         public string Pais { get; set; }
+
+        public bool Extranjera { get; set; }
     }
 
     public class Solicitud
@@ -65,6 +67,9 @@ namespace Ralrolio.Core.Infraestructure.Validation.Tests
 
         [RequiredIfPropertyEqualsTo("Direccion.Pais", "ES")]
         public string Provincia { get; set; }
+
+        [RequiredIfPropertyEqualsTo("Direccion.Extranjera", true)]
+        public string Pasaporte { get; set; }
 
         public string Email { get; set; }
 
@@ -120,6 +125,12 @@ namespace Ralrolio.Core.Infraestructure.Validation.Tests
 
         [Percentage]
         public int Porcentaje { get; set; }
+
+        [Positive]
+        public decimal? Descuento { get; set; }
+
+        [Percentage]
+        public decimal? Retencion { get; set; }
 
         public int JornadaMaxima { get; set; }
 

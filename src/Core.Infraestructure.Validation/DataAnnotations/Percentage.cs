@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using Ralrolio.Core.Infraestructure.Utils.ResourceProviders;
 
@@ -24,7 +25,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
         /// </returns>
         public override bool IsValid(object value)
         {
-            if ((int)value < 0 || (int)value > 100)
+            if (value != null && (Convert.ToDouble(value) < 0 || Convert.ToDouble(value) > 100))
             {
                 return false;
             }

@@ -31,7 +31,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
 
             string IBANsintolower = iban.Replace(".", "").ToUpper();
             if (IBANsintolower.Length == 0) { return true; }
-            if (IBANsintolower.Length < 24) { return false; }
+            if (IBANsintolower.Length != 24) { return false; }
 
             var under_scribe = genera_iban(IBANsintolower.Substring(4, 4), IBANsintolower.Substring(8, 4), IBANsintolower.Substring(12, 2), IBANsintolower.Substring(14, 10));
 

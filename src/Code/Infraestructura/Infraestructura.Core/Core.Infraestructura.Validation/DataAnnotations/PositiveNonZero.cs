@@ -21,6 +21,8 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
         /// </returns>
         public override bool IsValid(object value)
         {
+            if (value == null)
+                return true;
             if (value is decimal) 
                 return ((decimal)value > 0);
             else if(value is int)
@@ -29,7 +31,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
                 return ((double)value > 0);
             else
                 //en caso de que venga un tipo string
-                return (double.Parse(value.ToString()) > 0);
+                return (double.TryParse(value.ToString(), out double number) && number > 0);
         }
      }
 }

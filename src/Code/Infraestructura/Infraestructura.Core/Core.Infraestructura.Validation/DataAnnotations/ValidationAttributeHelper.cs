@@ -22,6 +22,8 @@ namespace Core.Infraestructure.Validation.DataAnnotations
             object propertyValueResult = instance;
             foreach (var subProperty in splitSubProperties)
             {
+                if (propertyValueResult == null)
+                    break;
                 property = objectType.GetProperty(subProperty);
                 if (property == null)
                     continue;
