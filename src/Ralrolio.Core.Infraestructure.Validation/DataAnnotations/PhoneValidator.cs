@@ -22,7 +22,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             }
             else
             {
-                return System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), "^[0-9]{0,13}$")
+                return System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), DefaultRegexDefinitions.PhoneRegex)
                      ? System.ComponentModel.DataAnnotations.ValidationResult.Success : result;
             }                
         }

@@ -9,7 +9,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations.Identificatio
     {
         public bool IsRightValidator(string value)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), "^[A-HJ-NP-SUVW][0-9]{1,7}[0-9A-J]$");
+            return System.Text.RegularExpressions.Regex.IsMatch(value, DefaultRegexDefinitions.CifRegex);
         }
 
         public ValidationResult ValidateIdentification(string value)

@@ -8,7 +8,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations.Identificatio
     {
         public bool IsRightValidator(string value)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(value.ToString(), "[X][0-9]{1,8}[TRWAGMYFPDXBNJZSQVHLCKE]|[XYZ][0-9]{1,7}[TRWAGMYFPDXBNJZSQVHLCKE]$");
+            return System.Text.RegularExpressions.Regex.IsMatch(value, DefaultRegexDefinitions.NieRegex);
         }
 
         public ValidationResult ValidateIdentification(string value)

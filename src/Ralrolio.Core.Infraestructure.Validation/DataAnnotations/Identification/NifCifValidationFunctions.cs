@@ -44,7 +44,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations.Identificatio
                 return false;
 
             string control = cif[cif.Length - 1].ToString();
-            string centro = cif.ToString().Substring(1, cif.Length - 2);
+            string centro = cif.Substring(1, cif.Length - 2);
             int cPar = 0;
             int cImpar = 0;
 
@@ -180,7 +180,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations.Identificatio
             r = n2 / 23;
             r = n2 - (23 * r);
 
-            return "TRWAGMYFPDXBNJZSQVHLCKE".Substring(r, 1);
+            return DefaultRegexDefinitions.NifLetters.Substring(r, 1);
         }
     }
 }
