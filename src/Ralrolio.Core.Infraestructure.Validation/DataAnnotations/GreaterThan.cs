@@ -16,7 +16,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             DateTime? dateTime2 = toCompare as DateTime?;
             if (dateTime1.HasValue)
             {
-                if (dateTime1.HasValue && dateTime2.HasValue)
+                if (dateTime2.HasValue)
                 {
                     return dateTime1.Value > dateTime2.Value;
                 }
@@ -27,16 +27,12 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             }
             else if (toCheck.GetType() == typeof(decimal) && toCompare != null)
             {
-                decimal dec1 = (decimal)toCheck;
-                decimal dec2 = (decimal)toCompare;
-                return dec1 > dec2;
+                return (decimal)toCheck > (decimal)toCompare;
             }
 
             else if (toCheck.GetType() == typeof(int) && toCompare != null)
             {
-                int int1 = (int)toCheck;
-                int int2 = (int)toCompare;
-                return int1 > int2;
+                return (int)toCheck > (int)toCompare;
             }
 
             return true;

@@ -31,7 +31,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             var compareDate = toCompare as DateTime?;
             if (checkDate.HasValue)
             {
-                if (checkDate.HasValue && compareDate.HasValue)
+                if (compareDate.HasValue)
                 {
                     DateTime toCheckDate = new DateTime(checkDate.Value.Year, checkDate.Value.Month, checkDate.Value.Day);
                     DateTime toCompareDate = new DateTime(compareDate.Value.Year, compareDate.Value.Month, compareDate.Value.Day);
@@ -44,19 +44,11 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             }
             else if (toCheck.GetType() == typeof(decimal))
             {
-                decimal toCheckDecimal = 0;
-                decimal  toCompareDecimal = 0;
-                toCheckDecimal = ((decimal)toCheck);
-                toCompareDecimal = ((decimal)toCompare);
-                return toCheckDecimal >= toCompareDecimal; 
+                return (decimal)toCheck >= (decimal)toCompare;
             }
             else if (toCheck.GetType() == typeof(Int32) && toCompare != null)
             {
-                int toCheckInt = 0;
-                int toCompareInt = 0;
-                toCheckInt = ((int)toCheck);
-                toCompareInt = ((int)toCompare);
-                return toCheckInt >= toCompareInt;
+                return (int)toCheck >= (int)toCompare;
             }
             else
             return true; 

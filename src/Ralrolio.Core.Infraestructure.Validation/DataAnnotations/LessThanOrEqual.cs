@@ -38,7 +38,7 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             var compareDate = toCompare as DateTime?;
             if (checkDate.HasValue)
             {
-                if (checkDate.HasValue && compareDate.HasValue )
+                if (compareDate.HasValue)
                 {
                     DateTime toCheckDate = new DateTime(checkDate.Value.Year, checkDate.Value.Month, checkDate.Value.Day);
                     DateTime toCompareDate = new DateTime(compareDate.Value.Year, compareDate.Value.Month, compareDate.Value.Day);
@@ -51,27 +51,23 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
             }
             else if (toCheck.GetType() == typeof(decimal))
             {
-                decimal toCheckDecimal = 0;
-                decimal toCompareDecimal = 0;
-                toCheckDecimal = ((decimal)toCheck);
-                toCompareDecimal = ((decimal)toCompare);
+                decimal toCheckDecimal = (decimal)toCheck;
+                decimal toCompareDecimal = (decimal)toCompare;
                 if (ValueAbsolut)
                 {
-                    toCheckDecimal = Math.Abs((decimal)toCheck);
-                    toCompareDecimal = Math.Abs((decimal)toCompare);
+                    toCheckDecimal = Math.Abs(toCheckDecimal);
+                    toCompareDecimal = Math.Abs(toCompareDecimal);
                 }
                 return toCheckDecimal <=  toCompareDecimal;
             }
             else if (toCheck.GetType() == typeof(Int32))
             {
-                int toCheckInt = 0;
-                int toCompareInt = 0;
-                toCheckInt = ((int)toCheck);
-                toCompareInt = ((int)toCompare);
+                int toCheckInt = (int)toCheck;
+                int toCompareInt = (int)toCompare;
                 if (ValueAbsolut)
                 {
-                    toCheckInt = Math.Abs((int)toCheck);
-                    toCompareInt = Math.Abs((int)toCompare);
+                    toCheckInt = Math.Abs(toCheckInt);
+                    toCompareInt = Math.Abs(toCompareInt);
                 }
                 return toCheckInt <= toCompareInt; 
             }
