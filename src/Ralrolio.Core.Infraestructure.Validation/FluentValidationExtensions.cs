@@ -8,7 +8,7 @@ using System.Linq.Expressions;
 namespace Ralrolio.Core.Infraestructure.Validation
 {
     /// <summary>
-    /// Class for extending the FluentValdiation Validators
+    /// Class for extending the FluentValidation Validators
     /// </summary>
     public static class DefaultValidators
     {

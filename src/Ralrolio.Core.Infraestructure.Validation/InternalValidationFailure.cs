@@ -43,7 +43,7 @@ namespace Ralrolio.Core.Infraestructure.Validation
             get { return propertyName; }
         }
         /// <summary>
-        /// ODredecrimos la comparaci{on, de manera que si tiene la misma propiedad se devuelve true a diferencia del objeto base
+        /// Sobrescribimos la comparación, de manera que si tiene la misma propiedad se devuelve true a diferencia del objeto base
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>

@@ -5,7 +5,7 @@ using Ralrolio.Core.Domain.Entities;
 namespace Ralrolio.Core.Infraestructure.Validation
 {
     /// <summary>
-    /// Clase para la implementaci{on del patr{on Notification c{onsiderando las
+    /// Clase para la implementación del patrón Notification considerando las
     /// abstracciones realizadas sobre las entidades en el paquete Domain
     /// </summary>           
     /// <typeparam name="T">Tipo del identificador de la clase</typeparam>

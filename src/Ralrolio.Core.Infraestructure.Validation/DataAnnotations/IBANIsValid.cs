@@ -29,13 +29,13 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
                 return true;
             }
 
-            string IBANsintolower = iban.Replace(".", "").ToUpper();
-            if (IBANsintolower.Length == 0) { return true; }
-            if (IBANsintolower.Length != 24) { return false; }
+            string ibanNormalizado = iban.Replace(".", "").ToUpper();
+            if (ibanNormalizado.Length == 0) { return true; }
+            if (ibanNormalizado.Length != 24) { return false; }
 
-            var under_scribe = genera_iban(IBANsintolower.Substring(4, 4), IBANsintolower.Substring(8, 4), IBANsintolower.Substring(12, 2), IBANsintolower.Substring(14, 10));
+            var prefijoCalculado = genera_iban(ibanNormalizado.Substring(4, 4), ibanNormalizado.Substring(8, 4), ibanNormalizado.Substring(12, 2), ibanNormalizado.Substring(14, 10));
 
-            return IBANsintolower.Substring(0, 4).CompareTo(under_scribe) == 0;
+            return ibanNormalizado.Substring(0, 4).CompareTo(prefijoCalculado) == 0;
         }
 
         private static string CalcularModulo(string Numero, int Modulo)

@@ -13,11 +13,11 @@ namespace Ralrolio.Core.Infraestructure.Validation.DataAnnotations
 
         protected override bool Compare(IComparable toCheck, object toCompare)
         {
-            var checkDate = toCheck as int?;
+            var checkYear = toCheck as int?;
             var compareDate = toCompare as DateTime?;
-            if (checkDate.HasValue && compareDate.HasValue)
+            if (checkYear.HasValue && compareDate.HasValue)
             {
-                return checkDate.Value <= compareDate.Value.Year - 1;
+                return checkYear.Value <= compareDate.Value.Year - 1;
             }
             else
             {
